@@ -1,0 +1,13 @@
+using System; using System.Collections.Generic;
+using System.Runtime.CompilerServices;
+
+namespace LANVARIO.CatalogBrowser
+{
+    class AssemblyVersionInfo
+    {
+        public const string MajorVersion = "4";
+        public const string MinorVersion = "5";
+        public const string BuildNumber = "0";
+        public const string Revision = "1";
+    }
+}
