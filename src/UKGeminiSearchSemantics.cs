@@ -135,10 +135,13 @@ namespace UKGeminiSchemaProvider
         /// </summary>
         protected override void SetNamespaces()
         {
-            // Each URI must equal the one the viewer registers for the same prefix. Note that gmd
-            // is the "/schemas/2005/gmd" form.
+            // Each URI must equal the one the viewer registers for the same prefix. Note that gmd,
+            // gco and gts are the "/schemas/2005/..." form.
             _namespaces.AddNamespace("gemini", "http://www.gigateway.org.uk/gemini");
             _namespaces.AddNamespace("gmd", "http://www.isotc211.org/schemas/2005/gmd");
+            _namespaces.AddNamespace("gco", "http://www.isotc211.org/schemas/2005/gco");
+            _namespaces.AddNamespace("gts", "http://www.isotc211.org/schemas/2005/gts");
+            _namespaces.AddNamespace("gml", "http://www.opengis.net/gml");
         }
     }
 }
