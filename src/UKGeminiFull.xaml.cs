@@ -28,13 +28,19 @@ namespace UKGeminiSchemaProvider
 
         private void Image_Failed(object sender, RoutedEventArgs e)
         {
-            // The dock is collapsed only when the image's visual parent is a Border whose parent
-            // is the DockPanel named Dock_Thumbnail. Any other nesting leaves it visible.
+            // The dock is collapsed only when the image's visual parent is a Border below the
+            // DockPanel named Dock_Thumbnail. The item template puts the item's ContentPresenter
+            // and the items panel between them, so the walk goes up to the nearest DockPanel.
             DependencyObject parent = VisualTreeHelper.GetParent((Image)sender);
 
             if (parent != null && parent is Border)
             {
                 DependencyObject grandParent = VisualTreeHelper.GetParent((Border)parent);
+
+                while (grandParent != null && !(grandParent is DockPanel))
+                {
+                    grandParent = VisualTreeHelper.GetParent(grandParent);
+                }
 
                 if (grandParent != null && grandParent is DockPanel)
                 {

@@ -152,10 +152,9 @@ namespace UKGeminiSchemaProvider
                             }
                             else
                             {
-                                // This break ends the whole loop, not just this item. Resources
-                                // after the first one lacking gmd:linkage are dropped, even if
-                                // they have a linkage.
-                                break; // URLs are required.
+                                // Only this item is skipped: later resources with a linkage
+                                // are still added.
+                                continue; // URLs are required.
                             }
 
                             XmlElement protocol = elem["gmd:protocol"];
