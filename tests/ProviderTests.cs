@@ -9,7 +9,7 @@ namespace UKGeminiSchemaProvider.Tests
 {
     public class ProviderTests
     {
-        private static ISearchSemanticsProvider SearchProvider()
+        internal static ISearchSemanticsProvider SearchProvider()
         {
             var list = new List<ISearchSemanticsProvider>();
             Register.AddProviders(list);

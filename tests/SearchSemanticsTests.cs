@@ -36,9 +36,7 @@ namespace UKGeminiSchemaProvider.Tests
         [Fact]
         public void EveryMappedPathFindsItsValuesInAGeminiRecord()
         {
-            var providers = new List<ISearchSemanticsProvider>();
-            Register.AddProviders(providers);
-            ISearchSemanticsDefinition semantics = providers.Single().GetSearchSemantics("gemini:GEMINI");
+            ISearchSemanticsDefinition semantics = ProviderTests.SearchProvider().GetSearchSemantics("gemini:GEMINI");
             var doc = new XmlDocument();
             doc.LoadXml(Record);
 
