@@ -62,7 +62,7 @@ namespace UKGeminiExample
             IRecordViewer viewer = viewerProvider.GetViewerForRecord(viewName, record, null);
             if (viewer == null)
             {
-                Console.WriteLine("No viewer: not a GEMINI record.");
+                Console.WriteLine("No viewer: not a GEMINI record, or an unknown view.");
                 return;
             }
 

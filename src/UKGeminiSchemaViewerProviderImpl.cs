@@ -29,8 +29,8 @@ namespace UKGeminiSchemaProvider
 
 ///<summary>
         /// Get the UI object with DataBinding to supplied metadata record.
-        /// Returns null if the schema named in the record is unknown to this
-        /// provider.
+        /// Returns null if the schema named in the record, or the view name, is
+        /// unknown to this provider.
         /// </summary>
         /// <param name="xmlRecord">XML string with GEMINI metadata.</param>
         /// <returns>A viewer which visualizes the GEMINI metadata record.</returns>
@@ -116,6 +116,10 @@ namespace UKGeminiSchemaProvider
                 else if (viewName == "brief")
                 {
                     sv.UserControl = new Gemini.UKGeminiBrief();
+                }
+                else
+                {
+                    return null;
                 }
                 sv.UserControl.DataContext = provider;
 
