@@ -35,7 +35,7 @@ namespace UKGeminiSchemaProvider
 
             if (parent != null && parent is Border)
             {
-                DependencyObject grandParent = VisualTreeHelper.GetParent((Border)parent);
+                DependencyObject grandParent = VisualTreeHelper.GetParent(parent);
 
                 while (grandParent != null && !(grandParent is DockPanel))
                 {
@@ -78,11 +78,11 @@ namespace UKGeminiSchemaProvider
                 return;
             }
 
-            var urlFormat = null as string;
-            var urlDescription = null as string;
+            string urlFormat = null;
+            string urlDescription = null;
             // urlName and urlDescription are never filled here, so the launched info carries only
             // url and format.
-            var urlName = null as string;
+            string urlName = null;
 
             // The DataContext is expected to be the node list from an XPath binding. Its first
             // node is where the FORMAT_TAGS walk starts.
