@@ -31,9 +31,9 @@ namespace UKGeminiSchemaProvider
         {
             get
             {
-                XmlNamespaceManager xnl = new XmlNamespaceManager(new NameTable());
-                xnl.AddNamespace("gmd", @"http://www.isotc211.org/2005/gmd");
-                return xnl;
+                XmlNamespaceManager namespaceManager = new XmlNamespaceManager(new NameTable());
+                namespaceManager.AddNamespace("gmd", @"http://www.isotc211.org/2005/gmd");
+                return namespaceManager;
             }
         }
 

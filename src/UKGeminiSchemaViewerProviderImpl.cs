@@ -34,7 +34,7 @@ namespace UKGeminiSchemaProvider
         /// </summary>
         /// <param name="xmlRecord">XML string with GEMINI metadata.</param>
         /// <returns>A viewer which visualizes the GEMINI metadata record.</returns>
-        public IRecordViewer GetViewerForRecord(string viewName, string xmlRecord, ISchemaInfo ISchemaInfo)
+        public IRecordViewer GetViewerForRecord(string viewName, string xmlRecord, ISchemaInfo schemaInfo)
         {
             SchemaViewer sv = new SchemaViewer();
 
@@ -190,7 +190,7 @@ namespace UKGeminiSchemaProvider
                 //
                 // Get the bounding box
                 //
-                XmlNode geoBoundNodes = doc.DocumentElement.SelectSingleNode(
+                XmlNode geoBoundNode = doc.DocumentElement.SelectSingleNode(
                       "/gemini:GEMINI_Metadata"
                     + "/gmd:identificationInfo"
                     + "/gmd:GEMINI_MD_DataIdentification"
@@ -200,9 +200,9 @@ namespace UKGeminiSchemaProvider
                     + "/gmd:GEMINI_GeographicBoundingBox", geminiNSManager);
                 // SelectSingleNode takes only the first bounding box. Any further geographic
                 // elements are ignored.
-                if (geoBoundNodes != null)
+                if (geoBoundNode != null)
                 {
-                    XmlElement geoBBoxElement = geoBoundNodes as XmlElement;
+                    XmlElement geoBBoxElement = geoBoundNode as XmlElement;
                     if (geoBBoxElement != null)
                     {
                         XmlElement westBoundLongitude = geoBBoxElement["gmd:westBoundLongitude"];
@@ -270,7 +270,7 @@ namespace UKGeminiSchemaProvider
         ///<summary>
         /// Returns null.  Editors are not supported yet in this schema.
         /// </summary>
-        public IRecordViewer GetEditorForRecord(IRecordViewer inputRecord, ISchemaInfo ISchemaInfo)
+        public IRecordViewer GetEditorForRecord(IRecordViewer inputRecord, ISchemaInfo schemaInfo)
         {
             return null;
         }
@@ -278,7 +278,7 @@ namespace UKGeminiSchemaProvider
         /// <summary>
         /// Returns false.  Editors are not supported yet in this schema.
         /// </summary>
-        public bool CanEditMetadataRecord(IRecordViewer inputRecord, ISchemaInfo ISchemaInfo)
+        public bool CanEditMetadataRecord(IRecordViewer inputRecord, ISchemaInfo schemaInfo)
         {
             return false;
         }

@@ -18,11 +18,11 @@ namespace SchemaProviderDefinitions
     /// </summary>
     public interface ISchemaViewerProvider
     {
-        IRecordViewer GetViewerForRecord(string viewName, string xmlRecord, ISchemaInfo ISchemaInfo);
+        IRecordViewer GetViewerForRecord(string viewName, string xmlRecord, ISchemaInfo schemaInfo);
 
-        IRecordViewer GetEditorForRecord(IRecordViewer inputRecord, ISchemaInfo ISchemaInfo);
+        IRecordViewer GetEditorForRecord(IRecordViewer inputRecord, ISchemaInfo schemaInfo);
 
-        bool CanEditMetadataRecord(IRecordViewer inputRecord, ISchemaInfo ISchemaInfo);
+        bool CanEditMetadataRecord(IRecordViewer inputRecord, ISchemaInfo schemaInfo);
     }
 
     /// <summary>
