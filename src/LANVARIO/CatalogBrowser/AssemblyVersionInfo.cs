@@ -1,6 +1,3 @@
-using System; using System.Collections.Generic;
-using System.Runtime.CompilerServices;
-
 namespace LANVARIO.CatalogBrowser
 {
     class AssemblyVersionInfo
